@@ -98,7 +98,7 @@ public class MainMenu : MonoBehaviour {
 				sound.SendMessage("Play_FxSound");
 			}
 		}
-		// Turning effects on plays no click sound, unlike turning them off.
+		// Turning effects off plays no click sound, unlike turning them on.
 		if(PlayerPrefs.GetInt("FX")==0)
 		{
 			if(GUI.Button(new Rect(380, (originalHeight/ 2)+200, 206, 154),string.Empty,soundOnStyle))
