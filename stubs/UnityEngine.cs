@@ -281,12 +281,12 @@ namespace UnityEngine
 			Input.keyDown = KeyCode.None;
 			Input.mouseX = Input.mouseY = 0;
 			Time.time += frameTime * Time.timeScale;
-			if (pendingScene != null) Load();
+			if (pendingScene != null) Load(pendingScene);
 		}
 
-		public static void Load(string name = null)
+		public static void Load(string name)
 		{
-			scene = name ?? pendingScene;
+			scene = name;
 			pendingScene = null;
 			foreach (var o in objects.ToArray())
 				if (!o.kept) Object.Destroy(o);
