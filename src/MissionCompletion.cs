@@ -33,9 +33,11 @@ public class MissionCompletion : MonoBehaviour {
 			// queued.
 			StartCoroutine("waitforLoading");
 		}
-		// While true this sets game over and shows the interstitial again every frame.
+		// Sets game over and shows the interstitial once, when the last enemy is gone.
 		if(noOfEnemy==0 && start)
 		{
+			if(IsMissionComplete)
+				return;
 			Debug.Log("Enemy Left :"+noOfEnemy);
 			Controller.gameOver=true;
 			IsMissionComplete=true;		

@@ -136,6 +136,7 @@ public class GameTests
 		Assert.True(MissionCompletion.IsMissionComplete);
 		Assert.True(Controller.gameOver);
 		Assert.Single(Regex.Matches(shown, "interstitial shown"));
+		Assert.DoesNotContain("no interstitial ready", shown);
 
 		Hunt(0, 1);
 		Do("destroy Enemy", "destroy Enemy", "wait 0.5");
